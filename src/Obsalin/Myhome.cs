@@ -10,7 +10,6 @@ using System;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using Newtonsoft.Json.Converters;
-using Serenity.Services;
 using AngleSharp;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;

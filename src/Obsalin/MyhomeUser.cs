@@ -3,7 +3,7 @@ namespace Obsalin
     public class MyhomeUser
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private MyhomeUser _data;
-        public MyhomeUser data { get => _data; set => _data = value; }
+        private MyhomeUserData _data;
+        public MyhomeUserData data { get => _data; set => _data = value; }
     }
 }
