@@ -10,7 +10,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 
 namespace MyhomeSite
 {
@@ -52,8 +51,9 @@ namespace MyhomeSite
             string path = request.Url.AbsolutePath, body = "";
             if (path == "/login" && request.HttpMethod == "POST")
             {
-                var form = HttpUtility.ParseQueryString(new StreamReader(request.InputStream).ReadToEnd());
-                if (form["username"] == (string)data["login"]["username"] && form["password"] == (string)data["login"]["password"])
+                var form = new StreamReader(request.InputStream).ReadToEnd().Split('&').Select(pair => pair.Split('='))
+                    .Where(pair => pair.Length == 2).ToLookup(pair => pair[0], pair => Uri.UnescapeDataString(pair[1].Replace('+', ' ')));
+                if (form["username"].FirstOrDefault() == (string)data["login"]["username"] && form["password"].FirstOrDefault() == (string)data["login"]["password"])
                     response.SetCookie(new Cookie("session", session, "/"));
                 else
                     response.StatusCode = 401;

@@ -64,6 +64,8 @@ namespace Obsalin.MyhomeIe
             LblCounts.Text = string.Format(CT.Current.Counts, Session.JmlInsert, Session.JmlUpdate, Session.JmlIgnored);
             LblLastProcess.Text = Session.LastProcess;
             Logs.Lines = Session.Logs.Select(log => $"{log.Time:HH:mm:ss} {log.Message}").ToArray();
+            Logs.SelectionStart = Logs.TextLength;
+            Logs.ScrollToCaret();
         }
 
         public void TranslateForm()
