@@ -119,8 +119,8 @@ namespace Obsalin
                 if (IntervalDetailMax.Text == "")
                     IntervalDetailMax.Text = "20";
 
-                if (this.FilterUrls.Text.Right(1) == "\r\n")
-                    this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 1);
+                if (this.FilterUrls.Text.Right(2) == "\r\n")
+                    this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 2);
 
                 runCount = 3;
 
@@ -139,7 +139,7 @@ namespace Obsalin
 
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -219,7 +219,7 @@ namespace Obsalin
 
             try
             {
-                this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace("|", "");
+                this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace(" ", "");
                 Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
 
                 if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && !string.IsNullOrEmpty(this.FilterPhoneInitial.Text))

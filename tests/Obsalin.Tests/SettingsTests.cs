@@ -43,12 +43,17 @@ namespace Obsalin.Tests
         [Fact]
         public void PhoneInitialShowsTheFormatsPrefix()
         {
-            using (var dialog = new FrmMyhomeIeSetting(new AppSession("S", "S", new AppSettings())))
+            var session = new AppSession("S", "S", new AppSettings());
+            using (var dialog = new FrmMyhomeIeSetting(session))
             {
                 dialog.Show();
                 Field<UIComboBox>(dialog, "PhoneFormat").SelectedIndex = 0;
                 Field<UITextBox>(dialog, "FilterPhoneInitial").Text = "812";
                 Assert.Equal("(0812)* " + CT.Current.PhoneInitial, Field<UILabel>(dialog, "FilterPhoneInitialInfo").Text);
+
+                Field<UITextBox>(dialog, "FilterPhoneInitial").Text = "812|813";
+                Assert.Equal("(0812)*|(0813)* " + CT.Current.PhoneInitial, Field<UILabel>(dialog, "FilterPhoneInitialInfo").Text);
+                Assert.Equal("812|813", session.Cfg.FilterPhoneInitial);
             }
         }
     }
