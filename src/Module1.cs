@@ -7,18 +7,17 @@ using System.Text;
 
 internal class Module1
 {
-	public static string SERT(string e, int n)
+	public static string SERT(string text, int key)
 	{
 		// Runs only when called from within this same assembly; any other caller gets null.
 		if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
 		{
 			StringBuilder result = new StringBuilder();
-			string source = e;
-			for (int index = 0; index < source.Length; index++)
+			for (int index = 0; index < text.Length; index++)
 			{
-				char current = source[index];
+				char current = text[index];
 				// The cast to char keeps only the low 16 bits of the XOR result.
-				result.Append((char)(current ^ n));
+				result.Append((char)(current ^ key));
 			}
 
 			return result.ToString();
@@ -29,29 +28,29 @@ internal class Module1
 
 	public static string XorWithKey(string text, string key)
 	{
-		StringBuilder e = new StringBuilder();
-		for (int n = 0; n < text.Length; n++)
+		StringBuilder result = new StringBuilder();
+		for (int index = 0; index < text.Length; index++)
 		{
-			char current = text[n];
+			char current = text[index];
 			// The key repeats: with key "ab", index 3 uses key[1]; an empty key with non-empty
 			// text throws on the modulo.
-			uint keyChar = key[n % key.Length];
-			e.Append((char)(current ^ keyChar));
+			uint keyChar = key[index % key.Length];
+			result.Append((char)(current ^ keyChar));
 		}
 
-		return e.ToString();
+		return result.ToString();
 	}
 
 	public static string XorWithKeyAlt(string text, string key)
 	{
-		StringBuilder e = new StringBuilder();
-		for (int n = 0; n < text.Length; n++)
+		StringBuilder result = new StringBuilder();
+		for (int index = 0; index < text.Length; index++)
 		{
-			char current = text[n];
-			uint keyChar = key[n % key.Length];
-			e.Append((char)(current ^ keyChar));
+			char current = text[index];
+			uint keyChar = key[index % key.Length];
+			result.Append((char)(current ^ keyChar));
 		}
 
-		return e.ToString();
+		return result.ToString();
 	}
 }
