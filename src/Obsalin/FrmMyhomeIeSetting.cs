@@ -89,18 +89,19 @@ namespace Obsalin
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int runCount = 0; try
+            int step = 0;
+            try
             {
-                runCount = 1;
+                step = 1;
 
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
 
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-                runCount = 2;
+                step = 2;
 
 
-                // contrtols default value
+                // controls default value
                 if (IntervalListMin.Text == "")
                     IntervalListMin.Text = "10";
 
@@ -122,7 +123,7 @@ namespace Obsalin
                 if (this.FilterUrls.Text.Right(2) == "\r\n")
                     this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 2);
 
-                runCount = 3;
+                step = 3;
 
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
@@ -145,7 +146,7 @@ namespace Obsalin
             {
                 App.Debug(
                     string.Format("{0}: - {1}",
-                    runCount,
+                    step,
                     ex.Message
                     ), "Settings.btnOK");
             }
@@ -244,7 +245,7 @@ namespace Obsalin
                 App.Debug("*** " + ex.Message, "Sdh");
             }
 
-            FilterPhoneInitialInfo.Text = result + " " + BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = result + " " + CT.Current.PhoneInitial;
         }
 
 
